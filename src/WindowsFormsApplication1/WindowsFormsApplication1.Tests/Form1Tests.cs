@@ -92,12 +92,12 @@ namespace WindowsFormsApplication1.Tests
         {
             ComboBox bandCat = Field<ComboBox>("bandCat");
             Send("\"ID\" 0 0 0 0 0 200 0 3 1 0 4");
-            WaitFor(() => Field<TextBox>("cat1").Text == "MULTI-ONE");
+            WaitFor(() => Field<TextBox>("mainCatTxt").Text == "MULTI-ONE");
             Assert.Equal("ALL", bandCat.SelectedItem);
             Assert.False(bandCat.Enabled);
 
             Send("\"ID\" 0 0 0 0 0 200 0 1 1 0 4");
-            WaitFor(() => Field<TextBox>("cat1").Text == "SINGLE-OP");
+            WaitFor(() => Field<TextBox>("mainCatTxt").Text == "SINGLE-OP");
             bandCat.SelectedIndex = bandCat.FindStringExact("20M");
             ListenForPost();
             Send("\"SCORE\" 0 0 100");
@@ -125,7 +125,7 @@ namespace WindowsFormsApplication1.Tests
         public void ContestWithoutTrailingDashGetsNoMode()
         {
             Send("\"ID\" 0 0 0 0 0 300 1 1 1 0 4");
-            WaitFor(() => Field<TextBox>("cat2").Text == "SSB");
+            WaitFor(() => Field<TextBox>("modeCatTxt").Text == "SSB");
             Assert.Equal("RDXC", Field<TextBox>("contestTxt").Text);
         }
 

@@ -26,10 +26,10 @@ namespace WindowsFormsApplication1
             this.label16 = new System.Windows.Forms.Label();
             this.contestTxt = new System.Windows.Forms.TextBox();
             this.label15 = new System.Windows.Forms.Label();
-            this.cat4 = new System.Windows.Forms.TextBox();
-            this.cat3 = new System.Windows.Forms.TextBox();
-            this.cat2 = new System.Windows.Forms.TextBox();
-            this.cat1 = new System.Windows.Forms.TextBox();
+            this.overlayCatTxt = new System.Windows.Forms.TextBox();
+            this.powerCatTxt = new System.Windows.Forms.TextBox();
+            this.modeCatTxt = new System.Windows.Forms.TextBox();
+            this.mainCatTxt = new System.Windows.Forms.TextBox();
             this.label13 = new System.Windows.Forms.Label();
             this.label12 = new System.Windows.Forms.Label();
             this.label11 = new System.Windows.Forms.Label();
@@ -111,10 +111,10 @@ namespace WindowsFormsApplication1
             this.tabPage1.Controls.Add(this.label16);
             this.tabPage1.Controls.Add(this.contestTxt);
             this.tabPage1.Controls.Add(this.label15);
-            this.tabPage1.Controls.Add(this.cat4);
-            this.tabPage1.Controls.Add(this.cat3);
-            this.tabPage1.Controls.Add(this.cat2);
-            this.tabPage1.Controls.Add(this.cat1);
+            this.tabPage1.Controls.Add(this.overlayCatTxt);
+            this.tabPage1.Controls.Add(this.powerCatTxt);
+            this.tabPage1.Controls.Add(this.modeCatTxt);
+            this.tabPage1.Controls.Add(this.mainCatTxt);
             this.tabPage1.Controls.Add(this.label13);
             this.tabPage1.Controls.Add(this.label12);
             this.tabPage1.Controls.Add(this.label11);
@@ -186,37 +186,37 @@ namespace WindowsFormsApplication1
             this.label15.TabIndex = 26;
             this.label15.Text = "Contest";
             // 
-            // cat4
+            // overlayCatTxt
             // 
-            this.cat4.Enabled = false;
-            this.cat4.Location = new System.Drawing.Point(139, 306);
-            this.cat4.Name = "cat4";
-            this.cat4.Size = new System.Drawing.Size(185, 20);
-            this.cat4.TabIndex = 25;
+            this.overlayCatTxt.Enabled = false;
+            this.overlayCatTxt.Location = new System.Drawing.Point(139, 306);
+            this.overlayCatTxt.Name = "overlayCatTxt";
+            this.overlayCatTxt.Size = new System.Drawing.Size(185, 20);
+            this.overlayCatTxt.TabIndex = 25;
             // 
-            // cat3
+            // powerCatTxt
             // 
-            this.cat3.Enabled = false;
-            this.cat3.Location = new System.Drawing.Point(139, 279);
-            this.cat3.Name = "cat3";
-            this.cat3.Size = new System.Drawing.Size(185, 20);
-            this.cat3.TabIndex = 24;
+            this.powerCatTxt.Enabled = false;
+            this.powerCatTxt.Location = new System.Drawing.Point(139, 279);
+            this.powerCatTxt.Name = "powerCatTxt";
+            this.powerCatTxt.Size = new System.Drawing.Size(185, 20);
+            this.powerCatTxt.TabIndex = 24;
             // 
-            // cat2
+            // modeCatTxt
             // 
-            this.cat2.Enabled = false;
-            this.cat2.Location = new System.Drawing.Point(139, 250);
-            this.cat2.Name = "cat2";
-            this.cat2.Size = new System.Drawing.Size(185, 20);
-            this.cat2.TabIndex = 23;
+            this.modeCatTxt.Enabled = false;
+            this.modeCatTxt.Location = new System.Drawing.Point(139, 250);
+            this.modeCatTxt.Name = "modeCatTxt";
+            this.modeCatTxt.Size = new System.Drawing.Size(185, 20);
+            this.modeCatTxt.TabIndex = 23;
             // 
-            // cat1
+            // mainCatTxt
             // 
-            this.cat1.Enabled = false;
-            this.cat1.Location = new System.Drawing.Point(139, 218);
-            this.cat1.Name = "cat1";
-            this.cat1.Size = new System.Drawing.Size(185, 20);
-            this.cat1.TabIndex = 22;
+            this.mainCatTxt.Enabled = false;
+            this.mainCatTxt.Location = new System.Drawing.Point(139, 218);
+            this.mainCatTxt.Name = "mainCatTxt";
+            this.mainCatTxt.Size = new System.Drawing.Size(185, 20);
+            this.mainCatTxt.TabIndex = 22;
             // 
             // label13
             // 
@@ -554,10 +554,10 @@ namespace WindowsFormsApplication1
         private System.Windows.Forms.Label label12;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.TextBox cat4;
-        private System.Windows.Forms.TextBox cat3;
-        private System.Windows.Forms.TextBox cat2;
-        private System.Windows.Forms.TextBox cat1;
+        private System.Windows.Forms.TextBox overlayCatTxt;
+        private System.Windows.Forms.TextBox powerCatTxt;
+        private System.Windows.Forms.TextBox modeCatTxt;
+        private System.Windows.Forms.TextBox mainCatTxt;
         private System.Windows.Forms.TextBox scoreTxt;
         private System.Windows.Forms.Label label14;
         private System.Windows.Forms.TextBox contestTxt;

@@ -373,8 +373,8 @@ namespace WindowsFormsApplication1
 
             //write class
             xmlfile.WriteStartElement("class", "");
-            xmlfile.WriteAttributeString("power", cat3.Text);
-            xmlfile.WriteAttributeString("ops", cat1.Text);
+            xmlfile.WriteAttributeString("power", powerCatTxt.Text);
+            xmlfile.WriteAttributeString("ops", mainCatTxt.Text);
             //over-ride band category value if single op
             string bandCategoryValue;
             if (bandCat.SelectedIndex == -1)
@@ -388,7 +388,7 @@ namespace WindowsFormsApplication1
                 bandCategoryValue = bandCat.SelectedItem.ToString();
             }
             xmlfile.WriteAttributeString("bands", bandCategoryValue);
-            xmlfile.WriteAttributeString("mode", cat2.Text);
+            xmlfile.WriteAttributeString("mode", modeCatTxt.Text);
             xmlfile.WriteEndElement();
 
             xmlfile.WriteStartElement("qth");
@@ -534,14 +534,14 @@ namespace WindowsFormsApplication1
                             {
                                 //set mode from wt-test mode
                                 tempData="ALL";
-                                if (cat2.Text == "MIXED")
+                                if (modeCatTxt.Text == "MIXED")
                                 {
                                     //dirty fix for win-test mixed mode
                                     tempData="ALL";
                                 }
                                 else
                                 {
-                                    tempData=cat2.Text;
+                                    tempData=modeCatTxt.Text;
                                 }
                                 //get qso total
                                 switch (Convert.ToInt16(entry.Value))
@@ -559,14 +559,14 @@ namespace WindowsFormsApplication1
                                 //set mode for mults
                                 //set mode from wt-test mode
                                 tempData="ALL";
-                                if (cat2.Text == "MIXED")
+                                if (modeCatTxt.Text == "MIXED")
                                 {
                                     //dirty fix for win-test mixed mode
                                     tempData="ALL";
                                 }
                                 else
                                 {
-                                    tempData=cat2.Text;
+                                    tempData=modeCatTxt.Text;
                                 }
                                 switch (Convert.ToInt16(entry.Value))
                                 {
@@ -644,13 +644,13 @@ namespace WindowsFormsApplication1
                         {
                             contestTxt.Text = contest[subchunks[10]];
                         }
-                        cat2.Text = modeCat[subchunks[11]];
-                        cat1.Text = mainCat[subchunks[12]];
-                        cat4.Text = overlayCat[subchunks[13]];
-                        cat3.Text = powerCat[subchunks[14]];
+                        modeCatTxt.Text = modeCat[subchunks[11]];
+                        mainCatTxt.Text = mainCat[subchunks[12]];
+                        overlayCatTxt.Text = overlayCat[subchunks[13]];
+                        powerCatTxt.Text = powerCat[subchunks[14]];
 
                         //asume SINGLE-OP value comes from drop down box value from user
-                        if (cat1.Text == "MULTI-ONE" || cat1.Text == "MULTI-TWO" || cat1.Text == "MULTI-MULTI")
+                        if (mainCatTxt.Text == "MULTI-ONE" || mainCatTxt.Text == "MULTI-TWO" || mainCatTxt.Text == "MULTI-MULTI")
                         {
                             bandCat.SelectedIndex = bandCat.FindStringExact("ALL");
                             bandCat.Enabled = false;
