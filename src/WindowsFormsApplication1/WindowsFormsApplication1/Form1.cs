@@ -424,11 +424,11 @@ namespace WindowsFormsApplication1
                 }
                 //same for mults
                 string[] multsrows = multsString[entry.Key].Split('?');
-                foreach (string qso in multsrows)
+                foreach (string mult in multsrows)
                 {
-                    if (qso.Length >= 1)
+                    if (mult.Length >= 1)
                     {
-                        string[] innerRows = qso.Split('@');
+                        string[] innerRows = mult.Split('@');
                         xmlfile.WriteStartElement("mult");
                         xmlfile.WriteAttributeString("band", (string)entry.Key.ToLower());
                         xmlfile.WriteAttributeString("mode", innerRows[0]);
@@ -485,7 +485,7 @@ namespace WindowsFormsApplication1
             //this runs on the main thread with the data received by the listener thread
 
             string tempData="";
-            string qsoBand="";
+            string multType="";
             
             //remove special chars
             data = data.Replace("?\0","");
@@ -570,49 +570,49 @@ namespace WindowsFormsApplication1
                                 }
                                 switch (Convert.ToInt16(entry.Value))
                                 {
-                                    case 7: qsoBand = "zone"; break;
-                                    case 8: qsoBand = "zone"; break;
-                                    case 9: qsoBand = "hq"; break;
-                                    case 10: qsoBand = "country"; break;
-                                    case 39: tempData = "SSB"; qsoBand = "country"; break;
+                                    case 7: multType = "zone"; break;
+                                    case 8: multType = "zone"; break;
+                                    case 9: multType = "hq"; break;
+                                    case 10: multType = "country"; break;
+                                    case 39: tempData = "SSB"; multType = "country"; break;
                                     case 40: tempData = "CW";
-                                        qsoBand = "country";
+                                        multType = "country";
                                         break;
-                                    case 11: qsoBand = "department"; break;
-                                    case 12: qsoBand = "all"; break;
-                                    case 13: qsoBand = "locator"; break;
-                                    case 20: qsoBand = "oblast"; break;
-                                    case 23: qsoBand = "section"; break;
-                                    case 24: qsoBand = "province"; break;
-                                    case 25: qsoBand = "prefecture"; break;
-                                    case 28: qsoBand = "prefix"; break;
-                                    case 30: qsoBand = "IOTA"; break;
-                                    case 31: tempData = "SSB"; qsoBand = "IOTA"; break;
+                                    case 11: multType = "department"; break;
+                                    case 12: multType = "all"; break;
+                                    case 13: multType = "locator"; break;
+                                    case 20: multType = "oblast"; break;
+                                    case 23: multType = "section"; break;
+                                    case 24: multType = "province"; break;
+                                    case 25: multType = "prefecture"; break;
+                                    case 28: multType = "prefix"; break;
+                                    case 30: multType = "IOTA"; break;
+                                    case 31: tempData = "SSB"; multType = "IOTA"; break;
                                     case 32: tempData = "CW";
-                                        qsoBand = "IOTA";
+                                        multType = "IOTA";
                                         break;
-                                    case 33: qsoBand = "county"; break;
-                                    case 41: tempData = "SSB"; qsoBand = "State"; break;
+                                    case 33: multType = "county"; break;
+                                    case 41: tempData = "SSB"; multType = "State"; break;
                                     case 42: tempData = "CW";
-                                        qsoBand = "State";
+                                        multType = "State";
                                         break;
-                                    case 54: qsoBand = "State"; break;
-                                    case 43: tempData = "SSB"; qsoBand = "county"; break;
+                                    case 54: multType = "State"; break;
+                                    case 43: tempData = "SSB"; multType = "county"; break;
                                     case 44: tempData = "CW";
-                                        qsoBand = "county";
+                                        multType = "county";
                                         break;
-                                    case 46: tempData = "SSB"; qsoBand = "province"; break;
+                                    case 46: tempData = "SSB"; multType = "province"; break;
                                     case 47: tempData = "CW";
-                                        qsoBand = "province";
+                                        multType = "province";
                                         break;
-                                    case 48: qsoBand = "district"; break;
-                                    case 50: qsoBand = "canton"; break;
-                                    case 51: qsoBand = "cis"; break;
-                                    case 52: qsoBand = "dok"; break;
-                                    case 53: qsoBand = "continent"; break;
-                                    case 55: qsoBand = "rrtc"; break;
+                                    case 48: multType = "district"; break;
+                                    case 50: multType = "canton"; break;
+                                    case 51: multType = "cis"; break;
+                                    case 52: multType = "dok"; break;
+                                    case 53: multType = "continent"; break;
+                                    case 55: multType = "rrtc"; break;
                                 }
-                                tempData = tempData + "@" + qsoBand + "@" + subchunks[entry.Key + 6];
+                                tempData = tempData + "@" + multType + "@" + subchunks[entry.Key + 6];
                                 mult = mult + Convert.ToInt16(subchunks[entry.Key + 6]);
                                 multsString[subchunks[6].Replace("\"", "")] = multsString[subchunks[6].Replace("\"", "")] + tempData + "?";
                             }
