@@ -273,8 +273,7 @@ namespace WindowsFormsApplication1
 
             //which interface have we setup in wt.ini (under section [Interfaces]
             string ethernet = ini.ReadString("Interfaces", "ETHERNET");
-            string test = ethernet;
-            string[] split = test.Split(' ');
+            string[] split = ethernet.Split(' ');
             //the wt.ini ethernet setting holds three values, the second and third being broadcast IP and port
             if (split.Length == 3)
             {
@@ -328,7 +327,7 @@ namespace WindowsFormsApplication1
             server.SetSocketOption(SocketOptionLevel.Socket, SocketOptionName.ReuseAddress, true);
             EndPoint newClientEP = new IPEndPoint(IPAddress.Any, Convert.ToInt32(txtPort.Text));
             server.Bind(newClientEP);
-            EndPoint Remote = (EndPoint)(iep);
+            EndPoint Remote = iep;
 
             while (true)
             {
@@ -416,7 +415,7 @@ namespace WindowsFormsApplication1
                         string[] innerRows = qso.Split('@');
                         //write element to xml
                         xmlfile.WriteStartElement("qso");
-                        xmlfile.WriteAttributeString("band", (string)entry.Key.ToLower());
+                        xmlfile.WriteAttributeString("band", entry.Key.ToLower());
                         xmlfile.WriteAttributeString("mode", innerRows[0]);
                         xmlfile.WriteString(innerRows[1]);
                         xmlfile.WriteEndElement();
@@ -430,7 +429,7 @@ namespace WindowsFormsApplication1
                     {
                         string[] innerRows = mult.Split('@');
                         xmlfile.WriteStartElement("mult");
-                        xmlfile.WriteAttributeString("band", (string)entry.Key.ToLower());
+                        xmlfile.WriteAttributeString("band", entry.Key.ToLower());
                         xmlfile.WriteAttributeString("mode", innerRows[0]);
                         xmlfile.WriteAttributeString("type", innerRows[1]);
                         xmlfile.WriteString(innerRows[2]);
@@ -530,7 +529,7 @@ namespace WindowsFormsApplication1
                             {
                                 continue;
                             }
-                            if (Convert.ToInt16(entry.Value) < 6 && Convert.ToInt16(entry.Value) > 1)
+                            if (column < 6 && column > 1)
                             {
                                 //set mode from wt-test mode
                                 tempData="ALL";
@@ -544,17 +543,17 @@ namespace WindowsFormsApplication1
                                     tempData=modeCatTxt.Text;
                                 }
                                 //get qso total
-                                switch (Convert.ToInt16(entry.Value))
+                                switch (column)
                                 {
                                     case 2: tempData = "SSB"; break;
                                     case 3: tempData = "CW"; break;
                                     case 4: tempData = "ALL"; break;
                                     case 5: tempData = "ALL"; break;
                                 }
-                                qso = qso + Convert.ToInt16(subchunks[entry.Key + 6]);
+                                qso = qso + count;
                                 qsosString[subchunks[6].Replace("\"", "")]=qsosString[subchunks[6].Replace("\"", "")] + tempData + "@" + subchunks[entry.Key + 6] + "?";
                             }
-                            else if ((Convert.ToInt16(entry.Value) > 6 && Convert.ToInt16(entry.Value) < 14) || (Convert.ToInt16(entry.Value) > 19 && Convert.ToInt16(entry.Value) < 56))
+                            else if ((column > 6 && column < 14) || (column > 19 && column < 56))
                             {
                                 //set mode for mults
                                 //set mode from wt-test mode
@@ -568,7 +567,7 @@ namespace WindowsFormsApplication1
                                 {
                                     tempData=modeCatTxt.Text;
                                 }
-                                switch (Convert.ToInt16(entry.Value))
+                                switch (column)
                                 {
                                     case 7: multType = "zone"; break;
                                     case 8: multType = "zone"; break;
@@ -613,7 +612,7 @@ namespace WindowsFormsApplication1
                                     case 55: multType = "rrtc"; break;
                                 }
                                 tempData = tempData + "@" + multType + "@" + subchunks[entry.Key + 6];
-                                mult = mult + Convert.ToInt16(subchunks[entry.Key + 6]);
+                                mult = mult + count;
                                 multsString[subchunks[6].Replace("\"", "")] = multsString[subchunks[6].Replace("\"", "")] + tempData + "?";
                             }
                             
